@@ -1,0 +1,17 @@
+namespace BririMex.Models
+{
+    /// <summary>
+    /// Unknown is first and therefore the default value of an unset field.
+    /// </summary>
+    public enum BoltonType
+    {
+        Unknown,
+        ValuePack,
+        AddOn,
+        DataPack,
+        PayAsYouGo,
+        SuperPack,
+        FamilyPack,
+        Other
+    }
+}

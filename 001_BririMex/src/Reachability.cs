@@ -1,0 +1,23 @@
+using Android.Net;
+using Android.App;
+
+namespace BririMex
+{
+	public static class Reachability
+	{
+		public static bool IsNetworkAvailable()
+		{
+            return IsNetworkAvailableNative();
+		}
+
+        public static bool IsNetworkAvailableNative()
+        {
+            var connectivityManager = (ConnectivityManager)Application.Context.GetSystemService("connectivity");
+            var activeConnection = connectivityManager.ActiveNetworkInfo;
+            // A connection that is still connecting counts as available; no active network gives
+            // false.
+            var result = (activeConnection != null) && activeConnection.IsConnectedOrConnecting;
+            return result;
+        }
+	}
+}

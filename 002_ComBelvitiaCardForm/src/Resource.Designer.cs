@@ -1,0 +1,11 @@
+#pragma warning disable 1591
+
+namespace Com.Belvitia.CardForm {
+	public class Resource : global::_Microsoft.Android.Resource.Designer.Resource {
+		static Resource()
+		{
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,10 @@
+namespace Com.Belvitia.Api.DataCollector {
+	
+	
+	public class Resource : global::_Microsoft.Android.Resource.Designer.Resource {
+		
+		static Resource() {
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+	}
+}
