@@ -1,0 +1,28 @@
+// Stand-in for android.graphics.Color: one ARGB colour.
+namespace Android.Graphics
+{
+	public struct Color
+	{
+		public byte A, R, G, B;
+
+		public Color(int r, int g, int b) : this(r, g, b, 255)
+		{
+		}
+
+		public Color(int r, int g, int b, int a)
+		{
+			A = (byte)a;
+			R = (byte)r;
+			G = (byte)g;
+			B = (byte)b;
+		}
+
+		public Color(int argb) : this((argb >> 16) & 0xff, (argb >> 8) & 0xff, argb & 0xff, (argb >> 24) & 0xff)
+		{
+		}
+
+		public int ToArgb() => (A << 24) | (R << 16) | (G << 8) | B;
+
+		internal SkiaSharp.SKColor ToSKColor() => new SkiaSharp.SKColor(R, G, B, A);
+	}
+}
