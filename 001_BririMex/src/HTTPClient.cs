@@ -486,8 +486,8 @@ namespace BririMex
 				var timeSinceLastCall = TimeSinceLastCall("ADDPREPAIDBOLTON-" + serviceNumber);
 				if (timeSinceLastCall.TotalMinutes <= CallRepeatTimeout)
 				{
-					int callRepeatCountdown = (timeSinceLastCall.Minutes < 1) ? CallRepeatTimeout - timeSinceLastCall.Seconds : CallRepeatTimeout - timeSinceLastCall.Minutes;
-					var repeatCountDownString = (timeSinceLastCall.Minutes < 1) ? $"{callRepeatCountdown} second{((callRepeatCountdown < 2) ? "" : "s")}" : $"{callRepeatCountdown} minute{((callRepeatCountdown < 2) ? "" : "s")}";
+					int callRepeatCountdown = (timeSinceLastCall.TotalMinutes >= CallRepeatTimeout - 1) ? CallRepeatTimeout * 60 - (int)timeSinceLastCall.TotalSeconds : CallRepeatTimeout - timeSinceLastCall.Minutes;
+					var repeatCountDownString = (timeSinceLastCall.TotalMinutes >= CallRepeatTimeout - 1) ? $"{callRepeatCountdown} second{((callRepeatCountdown < 2) ? "" : "s")}" : $"{callRepeatCountdown} minute{((callRepeatCountdown < 2) ? "" : "s")}";
 					throw new FriendlyError(
 						"Recharge Error",
 						$"Your account was recharged in the last {CallRepeatTimeout} minutes.\n\r"
@@ -652,7 +652,7 @@ namespace BririMex
 				}
 					
 				if (errorMessage != null) {
-					tcs.TrySetException (new FriendlyError (errorMessage, errorTitle));
+					tcs.TrySetException (new FriendlyError (errorTitle, errorMessage));
 				} else {
 					tcs.TrySetException (result.Error);
 				}
@@ -688,7 +688,7 @@ namespace BririMex
 				Log.Verbose("[" + requestAction + "] => XML Response:" + (result.Response != null ? $" ({result.Response.StatusCode}, {result.Response.StatusMessage})" : "") + " Logging disabled");
 			}
 
-			var xmlRoot = ProcessResult (result).Result?.Document;
+			var xmlRoot = ProcessResult (result).GetAwaiter ().GetResult ()?.Document;
 
 			var unexpectedMarkUPDocument = (xmlRoot == null); // true if empty file. false if unknown markup
 			var isSuccessfulAPIMarkUPDocument = !(xmlRoot == null || xmlRoot.Root?.Name?.LocalName == null || xmlRoot.Root.Name.LocalName != "OK");
@@ -721,7 +721,7 @@ namespace BririMex
 				Thread.Sleep(1000);
 
 				string errorTitle = null;
-				tcs.TrySetException(new FriendlyError("Unexpected response from server.", errorTitle));
+				tcs.TrySetException(new FriendlyError(errorTitle, "Unexpected response from server."));
 			}
 
 			// Fourth - all good and well understood - process results and fill out structures
@@ -734,7 +734,7 @@ namespace BririMex
 				Log.Error("Unexpected XML in response: " + xmlRoot.ToString(SaveOptions.DisableFormatting), ex);
 
 				string errorTitle = null;
-				tcs.TrySetException(new FriendlyError("Unexpected response from server.", errorTitle));
+				tcs.TrySetException(new FriendlyError(errorTitle, "Unexpected response from server."));
 				}
 			}
 			

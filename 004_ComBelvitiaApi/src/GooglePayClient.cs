@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Belvitia.Api {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.belvitia.api']/class[contains(@abstract,'false') and (not(@visibility) or @visibility='public') and @name='GooglePayClient']"
 	[global::Android.Runtime.Register ("com/belvitia/api/GooglePayClient", DoNotGenerateAcw=true)]
-	public class GooglePayClient : global::Java.Lang.Object {
+	public partial class GooglePayClient : global::Java.Lang.Object {
 
 		/// <summary>
 		/// Register links this constant to the Java field of the same name. The string value must

@@ -1,5 +1,4 @@
-// Stand-in for android.app.Application. Application.Context is the app's context once the host has
-// created the [Application] class, and the device's context before that.
+// Stand-in for android.app.Application; Application.Context is the app once the host sets it, else the device's context.
 namespace Android.App
 {
 	public class Application : Android.Content.Context
@@ -10,6 +9,10 @@ namespace Android.App
 		{
 			get => context ??= new Android.Content.Context();
 			set => context = value;
+		}
+
+		public virtual void OnCreate()
+		{
 		}
 	}
 }

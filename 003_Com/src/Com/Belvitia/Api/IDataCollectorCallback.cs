@@ -1,0 +1,101 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Belvitia.Api;
+
+// Metadata.xml XPath interface reference: path="/api/package[@name='com.belvitia.api']/interface[@name='DataCollectorCallback']"
+[Register ("com/belvitia/api/DataCollectorCallback", "", "Com.Belvitia.Api.IDataCollectorCallbackInvoker")]
+public interface IDataCollectorCallback : IJavaObject, IDisposable, IJavaPeerable {
+	// Metadata.xml XPath method reference: path="/api/package[@name='com.belvitia.api']/interface[@name='DataCollectorCallback']/method[@name='onResult' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.Exception']]"
+	[Register ("onResult", "(Ljava/lang/String;Ljava/lang/Exception;)V", "GetOnResult_Ljava_lang_String_Ljava_lang_Exception_Handler:Com.Belvitia.Api.IDataCollectorCallbackInvoker, Com.Belvitia.Api.DataCollector")]
+	void OnResult (string? p0, global::Java.Lang.Exception? p1);
+}
+
+[global::Android.Runtime.Register ("com/belvitia/api/DataCollectorCallback", DoNotGenerateAcw=true)]
+internal class IDataCollectorCallbackInvoker : global::Java.Lang.Object, IDataCollectorCallback {
+	static readonly JniPeerMembers _members = new XAPeerMembers ("com/belvitia/api/DataCollectorCallback", typeof (IDataCollectorCallbackInvoker));
+
+	static IntPtr java_class_ref {
+		get { return _members.JniPeerType.PeerReference.Handle; }
+	}
+
+	[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+	public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+		get { return _members; }
+	}
+
+	[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+	protected override IntPtr ThresholdClass {
+		get { return class_ref; }
+	}
+
+	[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+	protected override global::System.Type ThresholdType {
+		get { return _members.ManagedPeerType; }
+	}
+
+	IntPtr class_ref;
+
+	public static IDataCollectorCallback? GetObject (IntPtr handle, JniHandleOwnership transfer)
+	{
+		return global::Java.Lang.Object.GetObject<IDataCollectorCallback> (handle, transfer);
+	}
+
+	static IntPtr Validate (IntPtr handle)
+	{
+		if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+			throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+						JNIEnv.GetClassNameFromInstance (handle), "com.belvitia.api.DataCollectorCallback"));
+		return handle;
+	}
+
+	protected override void Dispose (bool disposing)
+	{
+		if (this.class_ref != IntPtr.Zero)
+			JNIEnv.DeleteGlobalRef (this.class_ref);
+		this.class_ref = IntPtr.Zero;
+		base.Dispose (disposing);
+	}
+
+	public IDataCollectorCallbackInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+	{
+		IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
+		this.class_ref = JNIEnv.NewGlobalRef (local_ref);
+		JNIEnv.DeleteLocalRef (local_ref);
+	}
+
+	static Delegate? cb_onResult_Ljava_lang_String_Ljava_lang_Exception_;
+#pragma warning disable 0169
+	static Delegate GetOnResult_Ljava_lang_String_Ljava_lang_Exception_Handler ()
+	{
+		if (cb_onResult_Ljava_lang_String_Ljava_lang_Exception_ == null)
+			cb_onResult_Ljava_lang_String_Ljava_lang_Exception_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLL_V) n_OnResult_Ljava_lang_String_Ljava_lang_Exception_);
+		return cb_onResult_Ljava_lang_String_Ljava_lang_Exception_;
+	}
+
+	static void n_OnResult_Ljava_lang_String_Ljava_lang_Exception_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+	{
+		var __this = global::Java.Lang.Object.GetObject<global::Com.Belvitia.Api.IDataCollectorCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+		var p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
+		var p1 = global::Java.Lang.Object.GetObject<global::Java.Lang.Exception> (native_p1, JniHandleOwnership.DoNotTransfer);
+		__this.OnResult (p0, p1);
+	}
+#pragma warning restore 0169
+
+	IntPtr id_onResult_Ljava_lang_String_Ljava_lang_Exception_;
+	public unsafe void OnResult (string? p0, global::Java.Lang.Exception? p1)
+	{
+		if (id_onResult_Ljava_lang_String_Ljava_lang_Exception_ == IntPtr.Zero)
+			id_onResult_Ljava_lang_String_Ljava_lang_Exception_ = JNIEnv.GetMethodID (class_ref, "onResult", "(Ljava/lang/String;Ljava/lang/Exception;)V");
+		IntPtr native_p0 = JNIEnv.NewString (p0);
+		JValue* __args = stackalloc JValue [2];
+		__args [0] = new JValue (native_p0);
+		__args [1] = new JValue (p1);
+		JNIEnv.CallVoidMethod (Handle, id_onResult_Ljava_lang_String_Ljava_lang_Exception_, __args);
+		JNIEnv.DeleteLocalRef (native_p0);
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Belvitia.Api;
+
+// Metadata.xml XPath class reference: path="/api/package[@name='com.belvitia.api']/class[@name='ReadyForGooglePayRequest']"
+[global::Android.Runtime.Register ("com/belvitia/api/ReadyForGooglePayRequest", DoNotGenerateAcw=true)]
+public class ReadyForGooglePayRequest : global::Java.Lang.Object {
+	static readonly JniPeerMembers _members = new XAPeerMembers ("com/belvitia/api/ReadyForGooglePayRequest", typeof (ReadyForGooglePayRequest));
+
+	[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+	public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+		get { return _members; }
+	}
+
+	[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+	protected override IntPtr ThresholdClass {
+		get { return _members.JniPeerType.PeerReference.Handle; }
+	}
+
+	[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+	protected override global::System.Type ThresholdType {
+		get { return _members.ManagedPeerType; }
+	}
+
+	protected ReadyForGooglePayRequest (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+	// Metadata.xml XPath constructor reference: path="/api/package[@name='com.belvitia.api']/class[@name='ReadyForGooglePayRequest']/constructor[@name='ReadyForGooglePayRequest' and count(parameter)=0]"
+	[Register (".ctor", "()V", "")]
+	public unsafe ReadyForGooglePayRequest () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+	{
+		if (Handle != IntPtr.Zero)
+			return;
+
+		var __r = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null);
+		SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+		_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
+	}
+}

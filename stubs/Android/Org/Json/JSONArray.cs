@@ -1,0 +1,51 @@
+// Stand-in for org.json.JSONArray: an ordered list of values, written out as compact JSON.
+using System.Collections.Generic;
+using System.Text;
+using System.Text.Json;
+
+namespace Org.Json
+{
+	public class JSONArray : Java.Lang.Object
+	{
+		readonly List<object> values = new List<object>();
+
+		public JSONArray()
+		{
+		}
+
+		public JSONArray(string json)
+		{
+			using var document = JsonDocument.Parse(json);
+			foreach (var element in document.RootElement.EnumerateArray())
+				values.Add(JSONObject.From(element));
+		}
+
+		public JSONArray Put(int value) => PutValue(value);
+
+		public JSONArray Put(string value) => PutValue(value);
+
+		public JSONArray Put(Java.Lang.Object value) => PutValue(value);
+
+		JSONArray PutValue(object value)
+		{
+			values.Add(value);
+			return this;
+		}
+
+		public int Length() => values.Count;
+
+		public object Opt(int index) => index >= 0 && index < values.Count ? values[index] : null;
+
+		public override string ToString()
+		{
+			var json = new StringBuilder("[");
+			for (int i = 0; i < values.Count; i++)
+			{
+				if (i > 0)
+					json.Append(',');
+				JSONObject.Write(json, values[i]);
+			}
+			return json.Append(']').ToString();
+		}
+	}
+}
