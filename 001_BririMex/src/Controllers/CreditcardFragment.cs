@@ -138,6 +138,7 @@ namespace BririMex.Controllers
 
                     Log.Error("Processing Exception " + error?.Message);
                 }
+                Finish();
             };
 
             base.OnActivityResult(requestCode, resultCode, data);

@@ -81,17 +81,17 @@ namespace BririMex.Models
 		{
 			OrderedDictionary<string, string>[] panelData = GetUnBalancedPanelsData();
 			// The left count gets +1, allowing for one extra row shown on that side. For example,
-			// left 5 and right 2 give diff 4, so 3 items move right.
+			// left 5 and right 2 give diff 4, so 2 items move right.
 			int diff = (panelData[0].Count + 1) - panelData[1].Count;
 			Log.Debug($"Panel Data: Length Diff: {diff} (left {panelData[0].Count + 1}, right {panelData[1].Count})");
 
 			int diffLimit = 1;
 
-			// Moves the last items across until the difference is within 1. A key already present
-			// on the other side makes Add throw.
+			// Moves the last items across until the difference is within 1; each one moved narrows it
+			// by 2. A key already present on the other side makes Add throw.
 			if (diff > diffLimit)
 			{
-				foreach (KeyValuePair<string, string> item in panelData[0].TakeLast(diff - diffLimit))
+				foreach (KeyValuePair<string, string> item in panelData[0].TakeLast((diff - diffLimit + 1) / 2).ToList())
 				{
 					panelData[0].Remove(item.Key);
 					panelData[1].Add(item.Key, item.Value);
@@ -99,7 +99,7 @@ namespace BririMex.Models
 			}
 			else if (diff < (diffLimit * -1))
 			{
-				foreach (KeyValuePair<string, string> item in panelData[1].TakeLast((diff * -1) - diffLimit))
+				foreach (KeyValuePair<string, string> item in panelData[1].TakeLast(((diff * -1) - diffLimit + 1) / 2).ToList())
 				{
 					panelData[1].Remove(item.Key);
 					panelData[0].Add(item.Key, item.Value);

@@ -16,7 +16,7 @@ namespace BririMex.Models
 			Other
 		}
 
-		public BalanceItem(XElement data) : this(data.Element("NAME")?.Value ?? "", data.Element("VALUE")?.Value)
+		public BalanceItem(XElement data) : this(data.Element("NAME").Value, data.Element("VALUE").Value)
 		{
 		}
 

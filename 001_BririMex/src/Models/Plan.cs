@@ -12,7 +12,7 @@ namespace BririMex.Models
 		public Plan(XElement data)
 		{
 			ID = data.Attribute("ID").Value;
-			FriendlyName = data.Element("FRIENDLY_NAME")?.Value ?? data.Element("PLAN_NAME")?.Value;
+			FriendlyName = data.Element("FRIENDLY_NAME").Value;
 			Fee = data.Element("PLAN_FEE")?.Value;
 			FeeValue = double.TryParse(Fee, NumberStyles.Number, CultureInfo.InvariantCulture, out double fee) ? fee : (double?)null;
 			Colour = BrandColour.FromHex(data.Element("COLOUR")?.Value) ?? BrandColour.PayGo15Blue;

@@ -87,7 +87,7 @@ namespace BririMex.Models
 			{
 				// Returns the stored nickname after ConvertEncodedChars, while the setter stores
 				// its value unchanged.
-				return Extensions.ConvertEncodedChars(nickname);
+				return nickname?.ConvertEncodedChars();
 			}
 			set
 			{

@@ -9,19 +9,33 @@ namespace Com.Belvitia.Api.Dropin
 	{
 		public const string ExtraError = "com.belvitia.api.dropin.EXTRA_ERROR";
 
-		static (Result Code, Intent Data)? nextResult;
+		static string nextNonce;
+		static Java.Lang.Exception nextError;
 
 		/// <summary>
-		/// Only a test's own call sets what the next DropIn form returns.
+		/// Only a test's own call sets the nonce the next DropIn form finishes Ok with.
 		/// </summary>
-		public static void SetNextResult(Result code, Intent data) => nextResult = (code, data);
+		public static void SetNextNonce(string nonce) => nextNonce = nonce;
+
+		/// <summary>
+		/// Only a test's own call sets the error the next DropIn form finishes with.
+		/// </summary>
+		public static void SetNextError(Java.Lang.Exception error) => nextError = error;
 
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
-			var result = nextResult ?? (Result.Canceled, null);
-			nextResult = null;
-			SetResult(result.Code, result.Data);
+			var data = new Intent(this, typeof(DropInActivity));
+			if (nextNonce != null)
+			{
+				SetResult(Result.Ok, data.PutExtra(DropInResult.ExtraDropInResult, new DropInResult(new Utils.PaymentMethodNonce(nextNonce))));
+			}
+			else if (nextError != null)
+			{
+				SetResult(Result.FirstUser, data.PutExtra(ExtraError, nextError));
+			}
+			nextNonce = null;
+			nextError = null;
 			Finish();
 		}
 	}

@@ -15,7 +15,7 @@ namespace Android.Content
 			Component = type;
 		}
 
-		public Intent PutExtra(string name, Java.Lang.Object value)
+		public Intent PutExtra(string name, Android.Runtime.IJavaObject value)
 		{
 			extras[name] = value;
 			return this;

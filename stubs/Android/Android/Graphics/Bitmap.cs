@@ -26,6 +26,13 @@ namespace Android.Graphics
 		public static Bitmap CreateBitmap(int width, int height, Config config) =>
 			new Bitmap(new SKBitmap(new SKImageInfo(width, height, SKColorType.Bgra8888, SKAlphaType.Premul)));
 
+		public static Bitmap CreateBitmap(int[] colors, int width, int height, Config config)
+		{
+			var bitmap = CreateBitmap(width, height, config);
+			bitmap.Native.Pixels = System.Array.ConvertAll(colors, c => new SKColor((uint)c));
+			return bitmap;
+		}
+
 		public int Width => Native.Width;
 		public int Height => Native.Height;
 		public int Density { get; set; } = 160;

@@ -17,8 +17,6 @@ namespace Android.OS
 
 		public static Parcel Obtain() => new Parcel();
 
-		public int DataPosition() => (int)data.Position;
-
 		public void SetDataPosition(int pos) => data.Position = pos;
 
 		public void WriteInt(int val) => writer.Write(val);
@@ -33,7 +31,5 @@ namespace Android.OS
 		}
 
 		public string ReadString() => reader.ReadBoolean() ? reader.ReadString() : null;
-
-		public void Recycle() => data.SetLength(0);
 	}
 }

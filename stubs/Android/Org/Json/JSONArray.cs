@@ -20,8 +20,6 @@ namespace Org.Json
 				values.Add(JSONObject.From(element));
 		}
 
-		public JSONArray Put(int value) => PutValue(value);
-
 		public JSONArray Put(string value) => PutValue(value);
 
 		public JSONArray Put(Java.Lang.Object value) => PutValue(value);
@@ -31,10 +29,6 @@ namespace Org.Json
 			values.Add(value);
 			return this;
 		}
-
-		public int Length() => values.Count;
-
-		public object Opt(int index) => index >= 0 && index < values.Count ? values[index] : null;
 
 		public override string ToString()
 		{

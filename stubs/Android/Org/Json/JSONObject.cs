@@ -34,12 +34,6 @@ namespace Org.Json
 			return this;
 		}
 
-		public bool Has(string name) => values.ContainsKey(name);
-
-		public object Opt(string name) => values.GetValueOrDefault(name);
-
-		public string OptString(string name) => Opt(name)?.ToString() ?? "";
-
 		public override string ToString()
 		{
 			var json = new StringBuilder("{");
