@@ -17,7 +17,7 @@ namespace BririMex.Tests.AppStart
 	[Collection("Selfcare")]
 	public class AppStartTests
 	{
-		static LoginActivity Start(TextWriter output) =>
+		internal static LoginActivity Start(TextWriter output) =>
 			(LoginActivity)Launcher.Start(typeof(DroidApp).Assembly, Path.Combine(AppContext.BaseDirectory, "Resources"), output);
 
 		[Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using AndroidHost;
 using BririMex.Controllers;
 using BririMex.Droid;
 using Com.Belvitia.Api.Dropin;
@@ -10,7 +9,6 @@ using Serilog.Core;
 using Serilog.Events;
 using WelbeBex.Xplat.UI.Droid;
 using Xunit;
-using DroidApp = BririMex.Droid.App;
 
 namespace BririMex.Tests.CardFlow
 {
@@ -25,8 +23,7 @@ namespace BririMex.Tests.CardFlow
 			public void Emit(LogEvent logEvent) => Heard.Add(logEvent.RenderMessage());
 		}
 
-		static LoginActivity Start() =>
-			(LoginActivity)Launcher.Start(typeof(DroidApp).Assembly, Path.Combine(AppContext.BaseDirectory, "Resources"), TextWriter.Null);
+		static LoginActivity Start() => AppStart.AppStartTests.Start(TextWriter.Null);
 
 		[Fact]
 		public void NonceReachesPresentedListenerOnceCancelAndErrorAreLogged()
