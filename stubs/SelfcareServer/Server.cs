@@ -23,13 +23,11 @@ namespace SelfcareServer
 		const string AccountActions = " AUTHENTICATEACCOUNT GETACCOUNTINFO FORGOTPASSWORD UPDATECONTACTINFO UPDATECONTACTADDRESS GETINVOICES GETPDFINVOICE GETMOTD ";
 		const string NoAccountActions = " GETMOTD GETPLANS GETACCOUNTNUMBER ";
 		static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
-		readonly string seedPath;
 		HttpListener listener;
 		JsonNode state;
 
-		public Server(string seedPath = null)
+		public Server()
 		{
-			this.seedPath = seedPath ?? Path.Combine(AppContext.BaseDirectory, "seed.json");
 			Reset();
 		}
 
@@ -42,7 +40,7 @@ namespace SelfcareServer
 		{
 			lock (this)
 			{
-				string seed = Regex.Replace(File.ReadAllText(seedPath), @"today([+-]\d+)", m => Date(DateTime.Today.AddDays(int.Parse(m.Groups[1].Value))));
+				string seed = Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json")), @"today([+-]\d+)", m => Date(DateTime.Today.AddDays(int.Parse(m.Groups[1].Value))));
 				state = JsonNode.Parse(seed, null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
 				MaintenanceStatus = 0;
 				LastRequest = null;

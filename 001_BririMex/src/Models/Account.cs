@@ -45,6 +45,11 @@ namespace BririMex.Models
 			}
 
 			{
+				Mobile = data.XPathSelectElement("/OK/ACCOUNT_INFO/CONTACT_MOBILE").Value;
+				Log.Debug("Account.Mobile: " + Mobile);
+			}
+
+			{
 				AddressStreet1 = data.XPathSelectElement("/OK/ACCOUNT_INFO/CONTACT_ADDRESS_STREET1").Value;
 				Log.Debug("Account.AddressStreet1: " + AddressStreet1);
 			}
@@ -104,9 +109,6 @@ namespace BririMex.Models
 		public string DateOfBirth { get; private set; }
 		public string Email { get; private set; }
 		public string Phone { get; private set; }
-		/// <summary>
-		/// Mobile is never set by the constructor, so it stays null.
-		/// </summary>
 		public string Mobile { get; private set; }
 		public string AddressStreet1 { get; private set; }
 		public string AddressStreet2 { get; private set; }

@@ -7,7 +7,6 @@ namespace WelbeBex.Xplat.UI
 	public enum ImageScaleMode
 	{
 		Fit,
-		Fill,
 	}
 
 	public class Image

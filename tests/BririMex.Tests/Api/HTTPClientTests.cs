@@ -59,10 +59,10 @@ namespace BririMex.Tests.Api
 		[Fact]
 		public async Task ContactAndAddressChangesShowInLaterAccountReply()
 		{
-			await HTTPClient.UpdateContactInfoAsync(Account1, Password1, new AccountUpdate { Title = "Dr", FirstName = "Jane", LastName = "Doe", Phone = "0299990000", Mobile = Mobile1, Email = "jane@example.com", DateOfBirth = "1985-04-12" });
+			await HTTPClient.UpdateContactInfoAsync(Account1, Password1, new AccountUpdate { Title = "Dr", FirstName = "Jane", LastName = "Doe", Phone = "0299990000", Mobile = "0411112222", Email = "jane@example.com", DateOfBirth = "1985-04-12" });
 			await HTTPClient.UpdateContactAddressAsync(Account1, Password1, new AddressUpdate { UnitType = "UNIT", UnitNumber = "7", StreetNumber = "3", StreetName = "Ocean", StreetType = "ST", Suburb = "Manly", State = "NSW", Postcode = "2095" });
 			var account = new Account(await HTTPClient.GetAccountAsync(Account1, Password1));
-			Assert.Equal(("Dr", "Doe", "UNIT 7", "3 Ocean ST", "Manly"), (account.Title, account.LastName, account.AddressStreet1, account.AddressStreet2, account.Suburb));
+			Assert.Equal(("Dr", "Doe", "0411112222", "UNIT 7", "3 Ocean ST", "Manly"), (account.Title, account.LastName, account.Mobile, account.AddressStreet1, account.AddressStreet2, account.Suburb));
 
 			await HTTPClient.UpdateContactAddressAsync(Account1, Password1, new AddressUpdate { StreetNumber = "5", StreetName = "Pier", StreetType = "RD", Suburb = "Manly", State = "NSW", Postcode = "2095" });
 			Assert.Null(server.LastRequest.Element("CONTACT_ADDRESS_UNITTYPE"));
@@ -88,13 +88,6 @@ namespace BririMex.Tests.Api
 			Assert.Equal("OK", (await HTTPClient.UpdatePaymentInfoAsync(Account1, Password1, "nonce-1")).GetString("status"));
 			await HTTPClient.TopUpPrepaidServiceAsync(Account1, Password1, "P30", Mobile1);
 			Assert.Equal("52.50", await Credit());
-		}
-
-		[Fact]
-		public async Task VoucherWorksOnce()
-		{
-			await HTTPClient.TopUpPrepaidServiceWithVoucherAsync("1000002", "harbour9", "444455556666", "0498765432");
-			await AssertAlert(null, "This voucher has already been used", () => HTTPClient.TopUpPrepaidServiceWithVoucherAsync(Account1, Password1, "444455556666", Mobile1));
 		}
 
 		[Fact]

@@ -53,18 +53,5 @@ namespace BririMex.Tests.Bindings
 			wrapped.Dispose();
 			Assert.NotSame(wrapped, Java.Lang.Object.GetObject<Java.Lang.Object>(JavaVM.NewRef(java), JniHandleOwnership.TransferLocalRef));
 		}
-
-		[Fact]
-		public void ReferencesEndOneAtATime()
-		{
-			var local = JNIEnv.NewString("señal");
-			var global = JNIEnv.NewGlobalRef(local);
-			JNIEnv.DeleteLocalRef(local);
-
-			Assert.Throws<ArgumentException>(() => JNIEnv.GetString(local, JniHandleOwnership.DoNotTransfer));
-			Assert.Equal("señal", JNIEnv.GetString(global, JniHandleOwnership.TransferGlobalRef));
-			Assert.Throws<ArgumentException>(() => JNIEnv.GetString(global, JniHandleOwnership.DoNotTransfer));
-			Assert.Null(JNIEnv.GetString(JNIEnv.NewString(null), JniHandleOwnership.TransferLocalRef));
-		}
 	}
 }

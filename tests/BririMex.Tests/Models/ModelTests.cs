@@ -47,7 +47,7 @@ namespace BririMex.Tests.Models
 		{
 			await SignInAsync(Mobile1, Password1);
 			Account account = await Account.LoadAsync();
-			Assert.Equal(("Ms", "Jane", "Citizen", "1985-04-12", "jane.citizen@example.com", "0298765432"), (account.Title, account.FirstName, account.LastName, account.DateOfBirth, account.Email, account.Phone));
+			Assert.Equal(("Ms", "Jane", "Citizen", "1985-04-12", "jane.citizen@example.com", "0298765432", Mobile1), (account.Title, account.FirstName, account.LastName, account.DateOfBirth, account.Email, account.Phone, account.Mobile));
 			Assert.Equal(("12 Harbour ST", "", "Sydney", "NSW", "2000"), (account.AddressStreet1, account.AddressStreet2, account.Suburb, account.State, account.Postcode));
 			Assert.Equal(("************4242", "08", "2031", "", "CC"), (account.CreditCardNumber, account.CreditCardExpiryMonth, account.CreditCardExpiryYear, account.PayPalEmail, account.PayMethod));
 		}

@@ -12,7 +12,6 @@ namespace Android.Content
 
 	public interface ISharedPreferences
 	{
-		bool Contains(string key);
 		string GetString(string key, string defValue);
 		long GetLong(string key, long defValue);
 		ISharedPreferencesEditor Edit();
@@ -24,7 +23,6 @@ namespace Android.Content
 		ISharedPreferencesEditor PutLong(string key, long value);
 		ISharedPreferencesEditor Remove(string key);
 		bool Commit();
-		void Apply();
 	}
 
 	class SharedPreferences : Java.Lang.Object, ISharedPreferences, ISharedPreferencesEditor
@@ -39,8 +37,6 @@ namespace Android.Content
 				? XDocument.Load(path).Root.Elements().ToDictionary(e => (string)e.Attribute("name"))
 				: new Dictionary<string, XElement>();
 		}
-
-		public bool Contains(string key) => values.ContainsKey(key);
 
 		public string GetString(string key, string defValue) =>
 			values.TryGetValue(key, out var e) && e.Name == "string" ? e.Value : defValue;
@@ -77,7 +73,5 @@ namespace Android.Content
 			new XDocument(new XElement("map", values.Values)).Save(path);
 			return true;
 		}
-
-		public void Apply() => Commit();
 	}
 }

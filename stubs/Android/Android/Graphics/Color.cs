@@ -17,12 +17,6 @@ namespace Android.Graphics
 			B = (byte)b;
 		}
 
-		public Color(int argb) : this((argb >> 16) & 0xff, (argb >> 8) & 0xff, argb & 0xff, (argb >> 24) & 0xff)
-		{
-		}
-
-		public int ToArgb() => (A << 24) | (R << 16) | (G << 8) | B;
-
 		internal SkiaSharp.SKColor ToSKColor() => new SkiaSharp.SKColor(R, G, B, A);
 	}
 }

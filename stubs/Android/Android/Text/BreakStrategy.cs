@@ -5,6 +5,5 @@ namespace Android.Text
 	{
 		Simple = 0,
 		HighQuality = 1,
-		Balanced = 2,
 	}
 }

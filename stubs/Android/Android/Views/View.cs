@@ -7,7 +7,6 @@ namespace Android.Views
 	public enum ViewStates
 	{
 		Visible = 0,
-		Invisible = 4,
 		Gone = 8,
 	}
 

@@ -17,7 +17,6 @@ namespace WelbeBex.Xplat.UI.Droid
 
 		public XAppCompatActivity Activity { get; }
 		public XContainerView View { get; }
-		public XViewController ParentController { get; private set; }
 		public XViewController PresentingController { get; private set; }
 		public IViewController PresentedController { get; private set; }
 		public IViewController NavigationController { get; internal set; }
@@ -27,7 +26,6 @@ namespace WelbeBex.Xplat.UI.Droid
 		public void AddChildController(XViewController child)
 		{
 			childControllers.Add(child);
-			child.ParentController = this;
 			View.AddView(child.View);
 		}
 
