@@ -232,7 +232,7 @@ namespace BririMex
 
 			var result = await request.ExecuteAsync<JSONArray>();
 
-			return result.Body;
+			return await ProcessResult(result);
 		}
 
 		#endregion
@@ -508,7 +508,7 @@ namespace BririMex
 			// < zero means no payment, straight through credit card payment
 			if (amountFromAvailableBalance.CompareTo(0.00M) > 0)
 			{
-				apiParams.Add("USE_REALMONEY_BALANCE", amountFromAvailableBalance.ToString("N"));
+				apiParams.Add("USE_REALMONEY_BALANCE", amountFromAvailableBalance.ToString("F2", CultureInfo.InvariantCulture));
 			}
 
 			if (!string.IsNullOrEmpty(Settings.BrainTreeDeviceData) )
@@ -575,7 +575,7 @@ namespace BririMex
 			var request = new APIRequest(HTTPMethod.POST,url, apiParams, AuthMethod.None );
 			var result = await request.ExecuteAsync<JSONObject>();
 
-			return result.Body;
+			return await ProcessResult(result);
 		}
 
 		public static async Task<JSONObject> RemovePaymentInfoAsync(string accountNumber, string password)
@@ -593,7 +593,7 @@ namespace BririMex
 			var request = new APIRequest(HTTPMethod.POST, url, apiParams, AuthMethod.None);
 			var result = await request.ExecuteAsync<JSONObject>();
 
-			return result.Body;
+			return await ProcessResult(result);
 		}
 
 		#endregion
@@ -681,7 +681,7 @@ namespace BririMex
 				var serviceMobileNumberElement = descendants.FirstOrDefault(n => n.Name.LocalName.Equals("SERVICE_MOBILENUMBER"));
 				var userInformation = (serviceMobileNumberElement != null) ? $", {serviceMobileNumberElement.Value}" : "";
 
-				Log.Verbose($"[{requestAction}{userInformation}] => XML Response: ({result.Response.StatusCode}, {result.Response.StatusMessage}) {(result.Error != null?($"⤶\nERROR: {result.Error.Message}. \n"):"")} {(result.Body?.Document != null?$"⤶\nBody: {result.Body.Document.ToString()}":"")}");
+				Log.Verbose($"[{requestAction}{userInformation}] => XML Response: ({result.Response?.StatusCode}, {result.Response?.StatusMessage}) {(result.Error != null?($"⤶\nERROR: {result.Error.Message}. \n"):"")} {(result.Body?.Document != null?$"⤶\nBody: {result.Body.Document.ToString()}":"")}");
 			}
 			else
 			{

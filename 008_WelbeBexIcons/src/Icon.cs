@@ -71,10 +71,11 @@ namespace WelbeBex.Icons
         {
             lock(paintCache)
             {
-                // One Paint is shared per source, so the size and colour are overwritten on every
-                // call.
+                // One Paint is kept per source, and each later call gets its own copy with its
+                // size and colour, so calls on other threads do not change it while it draws.
                 if (paintCache.TryGetValue(source, out var paint))
                 {
+                    paint = new Paint(paint);
                     paint.TextSize = size;
                     paint.Color = colour;
                     return paint;
@@ -83,14 +84,16 @@ namespace WelbeBex.Icons
                 {
                     var fontFile = System.IO.Path.Combine(Application.Context.CacheDir.CanonicalPath, source.GetType().FullName + ".typeface");
                     // The font file is written once per source type and is reused by later calls
-                    // and later app runs.
+                    // and later app runs. It is written beside its name and moved there only once
+                    // complete, so a broken write is never taken for the font.
                     if (!File.Exists(fontFile))
                     {
-                        using (var file = File.OpenWrite(fontFile))
+                        using (var file = File.Create(fontFile + ".part"))
                         using (var stream = source.FontStream)
                         {
                             stream.CopyTo(file);
                         }
+                        File.Move(fontFile + ".part", fontFile, true);
                     }
                     paint = new Paint(PaintFlags.AntiAlias);
                     paint.SetTypeface(Typeface.CreateFromFile(fontFile));

@@ -133,8 +133,8 @@ namespace BririMex.Controllers
                 else
                 {
                     // Neither Ok nor Canceled means the form reported an error; data or the extra
-                    // may be null, hence the null-conditional.
-                    var error = (Exception)data.GetSerializableExtra(DropInActivity.ExtraError);
+                    // may be null, hence the null-conditionals.
+                    var error = (Exception)data?.GetSerializableExtra(DropInActivity.ExtraError);
 
                     Log.Error("Processing Exception " + error?.Message);
                 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -37,7 +38,7 @@ namespace BririMex.Models
 
 			try
 			{
-				RealCreditValue = double.Parse(RealCredit);
+				RealCreditValue = double.Parse(RealCredit, CultureInfo.InvariantCulture);
 				// Normalised to two decimals; for example "5" becomes "5.00".
 				RealCredit = $"{RealCreditValue:0.00}";
 			}

@@ -9,7 +9,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Java.Lang;
-using Java.Util.Jar;
+using Android.Util;
 
 namespace BririMex.Views
 {
@@ -19,11 +19,7 @@ namespace BririMex.Views
     public class SquareFrameLayout : FrameLayout
     {
         public SquareFrameLayout(Context context) : base(context) { }
-        /// <summary>
-        /// The attributes are not passed to the base, so XML layout attributes on this element are
-        /// ignored.
-        /// </summary>
-        public SquareFrameLayout(Context context, Attributes attrs) : base(context) { }
+        public SquareFrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {

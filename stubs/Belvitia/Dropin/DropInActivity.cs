@@ -11,6 +11,7 @@ namespace Com.Belvitia.Api.Dropin
 
 		static string nextNonce;
 		static Java.Lang.Exception nextError;
+		static Result? nextResult;
 
 		/// <summary>
 		/// Only a test's own call sets the nonce the next DropIn form finishes Ok with.
@@ -21,6 +22,11 @@ namespace Com.Belvitia.Api.Dropin
 		/// Only a test's own call sets the error the next DropIn form finishes with.
 		/// </summary>
 		public static void SetNextError(Java.Lang.Exception error) => nextError = error;
+
+		/// <summary>
+		/// Only a test's own call sets the result code the next DropIn form finishes with, without data.
+		/// </summary>
+		public static void SetNextResult(Result resultCode) => nextResult = resultCode;
 
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
@@ -34,8 +40,13 @@ namespace Com.Belvitia.Api.Dropin
 			{
 				SetResult(Result.FirstUser, data.PutExtra(ExtraError, nextError));
 			}
+			else if (nextResult != null)
+			{
+				SetResult(nextResult.Value);
+			}
 			nextNonce = null;
 			nextError = null;
+			nextResult = null;
 			Finish();
 		}
 	}

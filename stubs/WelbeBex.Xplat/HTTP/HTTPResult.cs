@@ -37,11 +37,10 @@ namespace WelbeBex.Xplat.HTTP
 		public HTTPResult(HTTPRequest request)
 		{
 			Request = request;
-			// With no reply at all (network error) the response is empty, status 0.
-			Response = new HTTPResponse(0, null, new byte[0]);
 		}
 
 		public HTTPRequest Request { get; private set; }
+		// With no reply at all (network error) the response stays null.
 		public HTTPResponse Response { get; internal set; }
 		public HTTPError Error { get; internal set; }
 		public T Body { get; internal set; }

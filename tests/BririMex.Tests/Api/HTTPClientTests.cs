@@ -1,10 +1,14 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Android.Net;
 using BririMex.Models;
 using SelfcareServer;
+using WelbeBex.Xplat.HTTP;
 using Xunit;
 
 namespace BririMex.Tests.Api
@@ -77,7 +81,10 @@ namespace BririMex.Tests.Api
 			Assert.Equal("32.50", await Credit());
 
 			Settings.BrainTreeDeviceData = "device-data";
+			// A device with a decimal comma still sends the amount with a point.
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 			await HTTPClient.AddPrepaidBoltonAsync(Account1, Password1, "INT10", Mobile1, 10m);
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 			Assert.Equal(("10.00", "device-data"), (server.LastRequest.Element("USE_REALMONEY_BALANCE").Value, server.LastRequest.Element("DEVICE_DATA").Value));
 			await HTTPClient.AddPrepaidBoltonAsync(Account1, Password1, "DP2", Mobile1, 0m);
 			Assert.Null(server.LastRequest.Element("USE_REALMONEY_BALANCE"));
@@ -127,6 +134,8 @@ namespace BririMex.Tests.Api
 		{
 			server.MaintenanceStatus = 503;
 			await AssertAlert(null, "The service is unavailable. Please try again later.", () => HTTPClient.GetMessageOfTheDayAsync());
+			await AssertAlert(null, "The service is unavailable. Please try again later.", () => HTTPClient.UpdatePaymentInfoAsync(Account1, Password1, "nonce-1"));
+			await AssertAlert(null, "The service is unavailable. Please try again later.", () => HTTPClient.RemovePaymentInfoAsync(Account1, Password1));
 			server.MaintenanceStatus = 200;
 			await AssertAlert(null, "Unexpected response from server.", () => HTTPClient.GetMessageOfTheDayAsync());
 			ConnectivityManager.DeviceConnected = false;
@@ -137,6 +146,23 @@ namespace BririMex.Tests.Api
 			finally
 			{
 				ConnectivityManager.DeviceConnected = true;
+			}
+
+			// No reply at all: the hosts go to a port that nothing listens on.
+			var closed = new TcpListener(IPAddress.Loopback, 0);
+			closed.Start();
+			EndPoint endpoint = closed.LocalEndpoint;
+			closed.Stop();
+			string hosts = Environment.GetEnvironmentVariable("XPLAT_HTTP_HOSTS");
+			Environment.SetEnvironmentVariable("XPLAT_HTTP_HOSTS", $"selfcare.carrier.example=http://{endpoint};www.carrier.example=http://{endpoint}");
+			try
+			{
+				await Assert.ThrowsAsync<HTTPError>(() => HTTPClient.GetMessageOfTheDayAsync());
+				await Assert.ThrowsAsync<HTTPError>(() => HTTPClient.GetFAQsAsync());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XPLAT_HTTP_HOSTS", hosts);
 			}
 		}
 	}

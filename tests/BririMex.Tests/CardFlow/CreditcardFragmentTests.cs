@@ -38,10 +38,14 @@ namespace BririMex.Tests.CardFlow
 			CreditcardFragment.AddCreditCard(activity.ContentController);
 			DropInActivity.SetNextError(new Java.Lang.Exception("Card declined"));
 			CreditcardFragment.AddCreditCard(activity.ContentController);
+			// An error code with no data is logged too.
+			DropInActivity.SetNextResult(Android.App.Result.FirstUser);
+			CreditcardFragment.AddCreditCard(activity.ContentController);
 
 			Assert.Equal("fake-valid-nonce True", Assert.Single(listener.Heard, heard => heard.StartsWith("fake-valid-nonce")));
 			Assert.Contains("User cancelled CC attempt", listener.Heard);
 			Assert.Contains("Processing Exception Card declined", listener.Heard);
+			Assert.Contains("Processing Exception ", listener.Heard);
 			Assert.Empty(activity.FragmentManager.Fragments);
 		}
 

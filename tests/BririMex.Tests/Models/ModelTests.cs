@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -95,6 +96,11 @@ namespace BririMex.Tests.Models
 			Assert.Equal(new[] { "Data Remaining", "Data Rollover", "Bonus Data" }, panels[0].Keys);
 			Assert.Equal(new[] { "International Minutes", "International SMS", "National Minutes", "National SMS" }, panels[1].Keys);
 			Assert.Equal((8, "5.00"), (balance.GetAllData().Count, balance.GetAllData()["Loyalty Credit"]));
+
+			// A device with a decimal comma reads the server's point as the decimal point too.
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Assert.Equal(12.5, (await Balance.LoadAsync(Mobile1, Account1, Password1)).RealCreditValue);
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		}
 
 		[Fact]

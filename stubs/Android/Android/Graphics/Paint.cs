@@ -34,6 +34,13 @@ namespace Android.Graphics
 			Font.Edging = Native.IsAntialias ? SKFontEdging.Antialias : SKFontEdging.Alias;
 		}
 
+		public Paint(Paint paint)
+		{
+			Native = paint.Native.Clone();
+			Font = new SKFont(paint.Font.Typeface, paint.Font.Size) { Edging = paint.Font.Edging };
+			TextAlign = paint.TextAlign;
+		}
+
 		public float TextSize
 		{
 			get => Font.Size;

@@ -1,5 +1,6 @@
 // Stand-in for android.widget.FrameLayout: stacked children; measured to its largest child within the spec.
 using Android.Content;
+using Android.Util;
 using Android.Views;
 
 namespace Android.Widget
@@ -13,6 +14,7 @@ namespace Android.Widget
 		}
 
 		public FrameLayout(Context context) : base(context) { }
+		public FrameLayout(Context context, IAttributeSet attrs) : base(context) { }
 
 		protected override bool CheckLayoutParams(ViewGroup.LayoutParams p) => p is LayoutParams;
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
