@@ -25,11 +25,13 @@ namespace Android.Graphics
 			Right
 		}
 
-		internal SKPaint Native { get; } = new SKPaint();
-		internal SKFont Font { get; } = new SKFont();
+		internal SKPaint Native { get; }
+		internal SKFont Font { get; }
 
 		public Paint(PaintFlags flags)
 		{
+			Native = new SKPaint();
+			Font = new SKFont();
 			Native.IsAntialias = flags.HasFlag(PaintFlags.AntiAlias);
 			Font.Edging = Native.IsAntialias ? SKFontEdging.Antialias : SKFontEdging.Alias;
 		}
