@@ -1,5 +1,6 @@
 using Android.Net;
 using Android.App;
+using Android.Content;
 
 namespace BririMex
 {
@@ -12,7 +13,7 @@ namespace BririMex
 
         public static bool IsNetworkAvailableNative()
         {
-            var connectivityManager = (ConnectivityManager)Application.Context.GetSystemService("connectivity");
+            var connectivityManager = (ConnectivityManager)Application.Context.GetSystemService(Context.ConnectivityService);
             var activeConnection = connectivityManager.ActiveNetworkInfo;
             // A connection that is still connecting counts as available; no active network gives
             // false.

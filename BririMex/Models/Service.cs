@@ -55,9 +55,9 @@ namespace BririMex.Models
 			}
 
 			string autoTopUp = data.Element("AUTO_TOPUP_TYPE").Value;
-			// A non-numeric value falls back to enum value 3. For example, "" gives 3 and "1"
-			// gives 1.
-			AutoTopUpType = (AutoTopupType)(Int32.TryParse(autoTopUp, out int tempAutoTopUpType) ? tempAutoTopUpType : 3);
+			// A non-numeric value falls back to Unknown. For example, "" gives Unknown and "1"
+			// gives OnceOnlyUponExpiry.
+			AutoTopUpType = Int32.TryParse(autoTopUp, out int tempAutoTopUpType) ? (AutoTopupType)tempAutoTopUpType : AutoTopupType.Unknown;
 
 			if (data.Element("BOLTON") != null)
 			{

@@ -16,8 +16,8 @@ namespace BririMex.Models
 			Type = Enum.TryParse(data.Element("BOLTON_TYPE")?.Value, out BoltonType type) ? type : BoltonType.Unknown;
 			StartDate = data.Element("BOLTON_STARTDATE")?.Value;
 			ExpiryDate = data.Element("BOLTON_EXPIRYDATE")?.Value;
-			// As for the service, a missing or non-numeric value gives enum value 3.
-			AutoTopUpType = (AutoTopupType)(Int32.TryParse(data.Element("AUTO_TOPUP_TYPE")?.Value, out int autoTopUp) ? autoTopUp : 3);
+			// As for the service, a missing or non-numeric value gives Unknown.
+			AutoTopUpType = Int32.TryParse(data.Element("AUTO_TOPUP_TYPE")?.Value, out int autoTopUp) ? (AutoTopupType)autoTopUp : AutoTopupType.Unknown;
 			var allowAutoTopUp = data.Element("ALLOW_AUTO_TOPUP")?.Value;
 			AllowAutoTopUp = allowAutoTopUp == null ? (bool?)null : allowAutoTopUp == "1";
 			Colour = BrandColour.FromHex(data.Element("COLOUR")?.Value) ?? BrandColour.PayGo15Blue;

@@ -70,13 +70,12 @@ namespace BririMex.Views
             {
                 Orientation = Orientation.Vertical
             };
-            // In Android layout params, -1 is MatchParent and -2 is WrapContent. The holder fills
-            // this view, and each label spans the full width at its own height.
-            this.AddView(holder, -1, -1);
+            // The holder fills this view, and each label spans the full width at its own height.
+            this.AddView(holder, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             // The constructor parameters header and data hide the fields, so this. is needed to
             // reach the labels.
-            holder.AddView(this.header.AsNative(), -1, -2);
-            holder.AddView(this.data.AsNative(), -1, -2, config =>
+            holder.AddView(this.header.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+            holder.AddView(this.data.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.TopMargin = 3;
             });

@@ -1,5 +1,6 @@
 using System;
 using Android.Content;
+using Android.Views;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
@@ -81,32 +82,31 @@ namespace BririMex.Views
             detailLabel.Font = BrandFont.LatoBold(13);
 
 
-            // In Android layout params, -2 is wrap content and -1 is match parent.
-            this.titleStack.AddView(this.titleLabel, -2, -2, layout =>
+            this.titleStack.AddView(this.titleLabel, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, layout =>
             {
             });
-            this.titleStack.AddView(this.titleSecondLabel, -2, -2, layout =>
+            this.titleStack.AddView(this.titleSecondLabel, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, layout =>
             {
                 layout.LeftMargin = 3.dp();
             });
-            this.leftStack.AddView(this.titleStack, -1, -2, layout =>
+            this.leftStack.AddView(this.titleStack, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, layout =>
             {
             });
-            this.leftStack.AddView(this.subtitleLabel, -1, -2, layout =>
+            this.leftStack.AddView(this.subtitleLabel, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, layout =>
             {
             });
             // Width 0 with weight 1 makes the left column take all width the detail label leaves
             // over, so long titles wrap instead of pushing the detail value off the row.
-            this.contentStack.AddView(this.leftStack, 0, -2, 1, layout =>
+            this.contentStack.AddView(this.leftStack, 0, ViewGroup.LayoutParams.WrapContent, 1, layout =>
             {
             });
 
-            this.contentStack.AddView(this.detailLabel, -2, -2, layout =>
+            this.contentStack.AddView(this.detailLabel, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, layout =>
             {
                 layout.LeftMargin = Margins.Spacing;
             });
 
-            this.AddView(this.contentStack, -1, -1);
+            this.AddView(this.contentStack, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             // Each tap is forwarded only when a handler is attached; with no subscriber the
             // null-conditional call does nothing.

@@ -118,7 +118,7 @@ namespace BririMex.Views
 
             // BreakStrategy exists only from API 23, so older devices keep the default line
             // breaking.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M)
                 TextLabel.BreakStrategy = BreakStrategy.Simple;
 
             contentStack.AddView(TextLabel, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, layout =>
