@@ -41,14 +41,12 @@ namespace BririMex
 
 		public static bool IsPhoneNumber(this string testString)
 		{
-			Match phoneNumberRegex = new Regex(Constants.AustPhoneRegex).Match(testString);
-			return phoneNumberRegex.Success;
+			return new Regex(Constants.AustPhoneRegex).Match(testString).Success;
 		}
 		
 		public static bool IsMobileNumber(this string testString)
 		{
-			Match phoneNumberRegex = new Regex(Constants.AustMobileRegex).Match(testString);
-			return phoneNumberRegex.Success;
+			return new Regex(Constants.AustMobileRegex).Match(testString).Success;
 		}
 		
 		public static string FormatPhoneNumberForDisplay(this string phoneNumber)
@@ -187,7 +185,7 @@ namespace BririMex
 			{
 				int charNumber;
 				// Only 2–4 digit codes match, so the parse succeeds; the space is a fallback.
-				char toReplaceWith = (char)(int.TryParse(match.Groups[1].Value, out charNumber) ? (char)charNumber : 32);
+				char toReplaceWith = int.TryParse(match.Groups[1].Value, out charNumber) ? (char)charNumber : ' ';
 				// replace the escaped string with the character.
 				int index = match.Index - removedChars;
 				sb.Remove(index, match.Length - 1);
@@ -214,8 +212,7 @@ namespace BririMex
 			
 			// Current culture, two decimals: "1234.5" gives "1,234.50" where commas group
 			// thousands.
-			var result = number.ToString("N");
-			return result;
+			return number.ToString("N");
 		}
 
 		public static string EmptyStringIfNull(this string source)

@@ -70,7 +70,7 @@ namespace BririMex
 			}
 			
 
-			public APIRequest (APIEndpoint endpoint, string requestType, BririMex.HTTPClient.APIRequestParameters requestParameters = null, HTTPMethod method = HTTPMethod.POST, bool loggingEnabled=false) : base (method, BuildURL (endpoint, requestType))
+			public APIRequest (APIEndpoint endpoint, string requestType, APIRequestParameters requestParameters = null, HTTPMethod method = HTTPMethod.POST, bool loggingEnabled=false) : base (method, BuildURL (endpoint, requestType))
 			{
 				var upValues = HTTPClient.APIRequest.GetUpValues ();
 
@@ -113,7 +113,7 @@ namespace BririMex
 			{
 			}
 
-			public APIRequest(HTTPMethod method, string url, BririMex.HTTPClient.APIRequestParameters requestParameters, AuthMethod authMethod) : base(method, new Uri(url))
+			public APIRequest(HTTPMethod method, string url, APIRequestParameters requestParameters, AuthMethod authMethod) : base(method, new Uri(url))
 			{
 				{
 					WithHeader("X-VERSION-NAME", $"{WelbeBex.Xplat.Bootstrapper.AppInfo.Version.Major}.{WelbeBex.Xplat.Bootstrapper.AppInfo.Version.Minor}");
@@ -144,9 +144,7 @@ namespace BririMex
 					throw new NetworkReachabilityError();
 				}
 
-				var result = await base.ExecuteAsync<T>();
-
-				return result;
+				return await base.ExecuteAsync<T>();
 			}
 		}
 
@@ -277,8 +275,8 @@ namespace BririMex
 				args["ACCOUNT_NUMBER"] = mobileOrAccountNumber;
 			}
 
-			var apiParams = new APIRequest(APIEndpoint.Account, "FORGOTPASSWORD", args, loggingEnabled:true);
-			var result = await apiParams.ExecuteAsync<XmlResponseBodyType>();
+			var request = new APIRequest(APIEndpoint.Account, "FORGOTPASSWORD", args, loggingEnabled:true);
+			var result = await request.ExecuteAsync<XmlResponseBodyType>();
 
 			await ProcessXmlResult(result, (xml) =>
 			{

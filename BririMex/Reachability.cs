@@ -17,8 +17,7 @@ namespace BririMex
             var activeConnection = connectivityManager.ActiveNetworkInfo;
             // A connection that is still connecting counts as available; no active network gives
             // false.
-            var result = (activeConnection != null) && activeConnection.IsConnectedOrConnecting;
-            return result;
+            return (activeConnection != null) && activeConnection.IsConnectedOrConnecting;
         }
 	}
 }

@@ -89,9 +89,8 @@ namespace WelbeBex.Icons
 
         public int CodepointForName(string name)
         {
-            var codepoint = default(char);
             // Unknown names return 0 rather than throwing; a null name throws from TryGetValue.
-            return NameCodepointMap.TryGetValue(name, out codepoint) ? (int)codepoint : 0;
+            return NameCodepointMap.TryGetValue(name, out var codepoint) ? codepoint : 0;
         }
     }
 

@@ -47,10 +47,9 @@ namespace WelbeBex.Icons
         {
             // The size is in dp. For example, 24 at density 3 gives 72 px.
             var textSize = size * scale.Value;
-            var text = glyph;
             var textBounds = new Rect();
             var paint = GetPaint(source, textSize, colour);
-            paint.GetTextBounds(text, 0, text.Length, textBounds);
+            paint.GetTextBounds(glyph, 0, glyph.Length, textBounds);
             var bitmap = Bitmap.CreateBitmap(textBounds.Width(), textBounds.Height(), Bitmap.Config.Argb8888);
             // The bitmap density matches the screen, so a 72 px bitmap reports 24 dp.
             bitmap.Density = (int)(160f * scale.Value);
@@ -61,7 +60,7 @@ namespace WelbeBex.Icons
             // vertically.
             var yMid = canvas.Height / 2 - (paint.Descent() + paint.Ascent()) / 2;
 
-            canvas.DrawText(text, xMid, yMid, paint);
+            canvas.DrawText(glyph, xMid, yMid, paint);
 
             return bitmap;
         }

@@ -44,7 +44,7 @@ namespace BririMex.Controllers
         /// fragment instance; a second AddCreditCard call before that result overwrites it for
         /// both.
         /// </summary>
-        private static bool IsUpdaingPaymentMethod;
+        private static bool IsUpdatingPaymentMethod;
 
         /// <summary>
         /// Adds a UI-less fragment that opens the card form and, once a nonce arrives, hands it to
@@ -55,7 +55,7 @@ namespace BririMex.Controllers
 
             Log.Info("(CredcardFragment) AddCreditCard() called");
 
-            IsUpdaingPaymentMethod = isUpdatingPaymentMethod;
+            IsUpdatingPaymentMethod = isUpdatingPaymentMethod;
 
             controller.Activity.FragmentManager.BeginTransaction().Add(CreditcardFragment.NewInstance(GetIdentifierForController(controller)), "CreditCardFragment").Commit();
         }
@@ -113,7 +113,7 @@ namespace BririMex.Controllers
                         {
                             // The listener is looked up at result time rather than at launch, so
                             // it is whatever controller is visible once the form closes.
-                            listener.OnPaymentNonce(result.PaymentMethodNonce.Nonce, IsUpdaingPaymentMethod);
+                            listener.OnPaymentNonce(result.PaymentMethodNonce.Nonce, IsUpdatingPaymentMethod);
                         }
                         else
                         {

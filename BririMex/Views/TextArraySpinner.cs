@@ -58,10 +58,10 @@ namespace BririMex.Views
                 var view = base.GetDropDownView(position, convertView, parent);
                 view.TextAlignment = TextAlignment.Gravity;
 
-                if (view is TextView)
+                if (view is TextView textView)
                 {
-                    (view as TextView).Gravity = GravityFlags.Right | GravityFlags.CenterVertical;
-                    (view as TextView).SetPadding(WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(8), WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(8), WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(18), WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(8));
+                    textView.Gravity = GravityFlags.Right | GravityFlags.CenterVertical;
+                    textView.SetPadding(WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(8), WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(8), WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(18), WelbeBex.Xplat.UI.Droid.DroidExtensions.dp(8));
                 }
 
                 return view;
